@@ -1,0 +1,134 @@
+using Newtonsoft.Json;
+using System;
+using System.IO;
+using System.Management;
+using System.Net.NetworkInformation;
+using System.Windows.Forms;
+
+namespace WindowsFormsApp1
+{
+    static class Program
+    {
+        /// <summary>
+        /// Punto de entrada principal para la aplicación.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            int position = 32;
+
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            new MessageBoxManager();
+            MessageBoxManager.OK = "OK";
+            MessageBoxManager.Yes = "Si";
+            MessageBoxManager.No = "No";
+            MessageBoxManager.Cancel = "Cancelar";
+            MessageBoxManager.Register();
+
+
+
+            string version = Application.ProductVersion; //for example 1.0.12
+
+
+
+            var webClient = new System.Net.WebClient();
+            var url = "https://elnelia.com/version.txt";
+            using (var client = new System.Net.WebClient())
+            {
+                var result = client.DownloadString(url);
+
+                string laSigueVersion = string.Empty;
+
+                string[] sourcev = result.Split('\n');
+
+                if (sourcev.Length >= 1)
+                {
+                    //Quitar espacios en blanco adelante y/o atras
+                    for (int i = 0; i < sourcev.Length; i++)
+                    {
+                        sourcev[i] = sourcev[i].Trim();
+                    }
+
+                    Version appVersion = new Version(version);
+                    Version webVersion = new Version(sourcev[0]);
+
+                    if (sourcev.Length > 1)
+                    {
+                        laSigueVersion = sourcev[1];
+                    }
+
+
+                    var compareResult = appVersion.CompareTo(webVersion);
+                    if (compareResult < 0)
+                    {
+                        ActualizarVersion();
+                        return;
+                    }
+                    else if (compareResult > 0)
+                    {
+                        Console.WriteLine("Version 1 is newer than Version 2.");
+                    }
+                    else
+                    {
+                        Application.Run(new LoginForm(position,laSigueVersion));
+                    }
+                }
+            }
+        }
+
+        public static Control AddToolTip(this Control control, string title, string text)
+        {
+            new ToolTip
+            {
+
+                ToolTipIcon = ToolTipIcon.None,
+                IsBalloon = false,
+                ShowAlways = true,
+                ToolTipTitle = title,
+                InitialDelay = 500
+            }.SetToolTip(control, text);
+
+            return control;
+        }
+
+        static bool ActualizarVersion()
+        {
+            var webClient = new System.Net.WebClient();
+            DialogResult dialogResult = MessageBox.Show("Nueva version disponible!, debe presionar Si para continuar", "Source 2 Actualizador - Acepte", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            if (dialogResult == DialogResult.Yes)
+            {
+                try
+                {
+                    if (File.Exists(@".\Source2Instalador.msi"))
+                    {
+                        File.Delete(@".\Source2Instalador.msi");
+                    }
+                    webClient.DownloadFile("https://elnelia.com/Source2Instalador.msi", "Source2Instalador.msi");
+                    System.Diagnostics.Process p = new System.Diagnostics.Process();
+                    p.StartInfo.FileName = "msiexec";
+                    p.StartInfo.Arguments = string.Format("/i Source2Instalador.msi");
+                    p.Start();
+                    
+                }
+                catch 
+                {
+                }
+            }
+            else
+            {
+                if (Application.MessageLoop)
+                {
+                    // WinForms app
+                    Application.Exit();
+                }
+                else
+                {
+                    // Console app
+                    Environment.Exit(1);
+                }
+            }
+            return true;
+        }
+    }
+}
