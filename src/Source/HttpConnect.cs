@@ -40,7 +40,7 @@ namespace Source
         /// </summary>
         public DataTokenUser GetToken(string username, string password, int groupId, string macaddress = null, string appVersion = "")
         {
-            var request = (HttpWebRequest)WebRequest.Create(host + "taquilla/auth/login");
+            var request = (HttpWebRequest)WebRequest.Create(Url.UrlLogin);
             request.ContentType = "application/json";
             request.Method = "POST";
             request.Headers.Add("Authorization", "Bearer " + this.Token);
@@ -99,7 +99,7 @@ namespace Source
 
         public DataTokenUser GetAuthData(string Token, string appVersion = "")
         {
-            var request = (HttpWebRequest)WebRequest.Create(host + "taquilla/auth");
+            var request = (HttpWebRequest)WebRequest.Create(Url.UrlAuthData);
             request.ContentType = "application/json";
             request.Method = "GET";
             request.Headers.Add("Authorization", "Bearer " + Token);

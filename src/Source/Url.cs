@@ -1,30 +1,35 @@
+using System.Configuration;
+
 namespace Source
 {
    public sealed class Url
    {
 
-      public const string UrlApi = "https://api.taquilla.example/taquilla";
-      public const string UrlLogin = "https://api.taquilla.example/taquilla/auth/login";
-      public const string UrlServerTime = "https://api.taquilla.example/taquilla/server-datetime";
+      // The two bases come from App.config's appSettings; every address below is built from them.
+      public static readonly string UrlApi = ConfigurationManager.AppSettings["UrlApi"];
+      private static readonly string UrlSite = ConfigurationManager.AppSettings["UrlSite"];
+      public static readonly string UrlLogin = UrlApi + "/auth/login";
+      public static readonly string UrlServerTime = UrlApi + "/server-datetime";
 
-      public const string UrlRepoConsolidado = "https://api.taquilla.example/taquilla/reporte/consolidado";
-      public const string UrlRepoGetTicket = "https://api.taquilla.example/taquilla/ticket/by";
-      public const string UrlRepoGetListTicket = "https://api.taquilla.example/taquilla/ticket";
-      public const string UrlRepoTicketConsolidado = "https://api.taquilla.example/taquilla/reporte/ticket/consolidado";
-      public const string UrlRepoResultado = "https://api.taquilla.example/taquilla/reporte/resultado";
+      public static readonly string UrlRepoConsolidado = UrlApi + "/reporte/consolidado";
+      public static readonly string UrlRepoGetTicket = UrlApi + "/ticket/by";
+      public static readonly string UrlRepoGetListTicket = UrlApi + "/ticket";
+      public static readonly string UrlRepoTicketConsolidado = UrlApi + "/reporte/ticket/consolidado";
+      public static readonly string UrlRepoResultado = UrlApi + "/reporte/resultado";
 
-      public const string UrlAnularTicket = "https://api.taquilla.example/taquilla/ticket/anular";
-      public const string UrlAnularUltimoTicket = "https://api.taquilla.example/taquilla/ticket/anular-ultimo";
+      public static readonly string UrlAnularTicket = UrlApi + "/ticket/anular";
+      public static readonly string UrlAnularUltimoTicket = UrlApi + "/ticket/anular-ultimo";
 
-      public const string UrlPagarTicket = "https://api.taquilla.example/taquilla/ticket/pagar";
+      public static readonly string UrlPagarTicket = UrlApi + "/ticket/pagar";
 
-      public const string UrlInfo = "https://taquilla.example/version.txt";
-      public const string UrlAuthData = "https://api.taquilla.example/taquilla/auth";
+      public static readonly string UrlInfo = UrlSite + "/version.txt";
+      public static readonly string UrlInstalador = UrlSite + "/Source2Instalador.msi";
+      public static readonly string UrlAuthData = UrlApi + "/auth";
 
 
       public static string GetUrlApi(string route)
       {
-         return "https://api.taquilla.example/taquilla/" + route;
+         return UrlApi + "/" + route;
       }
 
 

@@ -45,7 +45,7 @@ namespace WindowsFormsApp1
             }
             else
             {
-                MessageBox.Show("Bienvenido, taquilla " + result.data.Taquilla.Name + "\nHora del servidor: " + result.ServerTime, "Ingresar", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("Bienvenido, " + result.data.Taquilla.Name + "\nHora del servidor: " + result.ServerTime, "Ingresar", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 DialogResult = DialogResult.OK;
                 Close();
             }

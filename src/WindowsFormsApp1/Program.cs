@@ -1,4 +1,5 @@
 using Newtonsoft.Json;
+using Source;
 using System;
 using System.IO;
 using System.Management;
@@ -33,7 +34,7 @@ namespace WindowsFormsApp1
 
 
             var webClient = new System.Net.WebClient();
-            var url = "https://elnelia.com/version.txt";
+            var url = Url.UrlInfo;
             using (var client = new System.Net.WebClient())
             {
                 var result = client.DownloadString(url);
@@ -104,7 +105,7 @@ namespace WindowsFormsApp1
                     {
                         File.Delete(@".\Source2Instalador.msi");
                     }
-                    webClient.DownloadFile("https://elnelia.com/Source2Instalador.msi", "Source2Instalador.msi");
+                    webClient.DownloadFile(Url.UrlInstalador, "Source2Instalador.msi");
                     System.Diagnostics.Process p = new System.Diagnostics.Process();
                     p.StartInfo.FileName = "msiexec";
                     p.StartInfo.Arguments = string.Format("/i Source2Instalador.msi");
