@@ -47,7 +47,7 @@ namespace TicketServer
                     catch (HttpListenerException) { return; }
                     catch (ObjectDisposedException) { return; }
                     try { Handle(context); }
-                    catch (Exception) { Answer(context, 400, Failure("SolicitudInvalida")); }
+                    catch (Exception) { Answer(context, 401, Failure("SolicitudInvalida")); }
                 }
             }) { IsBackground = true }.Start();
         }
