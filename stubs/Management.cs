@@ -68,10 +68,10 @@ namespace System.Management
                 .Where(f => f.Length > 1 && f[1] == "/").Select(f => Path.GetFileName(f[0])).LastOrDefault() ?? "";
             for (int disk = 0; disk < disks.Count; disk++)
             {
-                string partition = Path.Combine("/sys/block", disks[disk], device, "partition");
-                if (device == disks[disk] || File.Exists(partition))
+                string partition = device == disks[disk] ? "0" : Read(Path.Combine("/sys/block", disks[disk], device, "partition"));
+                if (partition != "")
                 {
-                    return @"\Device\Harddisk" + disk + @"\Partition" + (device == disks[disk] ? "0" : Read(partition));
+                    return @"\Device\Harddisk" + disk + @"\Partition" + partition;
                 }
             }
             return @"\Device\Harddisk0\Partition0";
