@@ -52,13 +52,13 @@ namespace Source
             {
                 using (StreamWriter streamWriter = new StreamWriter(request.GetRequestStream()))
                 {
-                    String json = "{\"username\":\"" + username + "\",\"password\":\"" + password + "\",\"grupo_id\":\"" + groupId + "\",\"macaddress\":\"" + macaddress + "\",\"version\":\"" + appVersion + "\"}";
+                    String json = "{\"username\":" + JsonConvert.ToString(username) + ",\"password\":" + JsonConvert.ToString(password) + ",\"grupo_id\":\"" + groupId + "\",\"macaddress\":" + JsonConvert.ToString(macaddress) + ",\"version\":" + JsonConvert.ToString(appVersion) + "}";
 
                     // TrimEnd strips the closing brace so a "macadress" key can be appended next
                     // to the existing "macaddress" key.
                     if (macaddress != null)
                     {
-                        json = json.TrimEnd(new char[] { '}' }) + ",\"macadress\":\"" + macaddress + "\"}";
+                        json = json.TrimEnd(new char[] { '}' }) + ",\"macadress\":" + JsonConvert.ToString(macaddress) + "}";
                     }
                     streamWriter.Write(json);
                     streamWriter.Flush();
@@ -84,7 +84,7 @@ namespace Source
                 }
 
             }
-            catch (WebException ex)
+            catch (WebException ex) when (ex.Response != null)
             {
                 // Non-2xx statuses arrive as WebException; their JSON body still carries success
                 // and code.
@@ -118,7 +118,7 @@ namespace Source
                 }
 
             }
-            catch (WebException ex)
+            catch (WebException ex) when (ex.Response != null)
             {
                 jObject = JsonConvert.DeserializeObject<DataTokenUser>(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
             }
@@ -166,14 +166,18 @@ namespace Source
             }
             catch (WebException ex)
             {
+                if (ex.Response == null)
+                {
+                    return "CuotaResponse";
+                }
                 var httpResponse = new StreamReader(ex.Response.GetResponseStream());
                 string str = httpResponse.ReadToEnd();
                 try
                 {
 
                     // The error body is returned only if it is a JSON string literal, for example
-                    // "\"abc\"" gives abc. Any other body returns the "CuotaResponse" marker,
-                    // which callers must compare against.
+                    // "\"abc\"" gives abc. Any other body, or none, returns the "CuotaResponse"
+                    // marker, which callers must compare against.
                     String obj = JsonConvert.DeserializeObject<String>(str);
                     return obj;
 
@@ -212,6 +216,10 @@ namespace Source
             }
             catch (WebException ex)
             {
+                if (ex.Response == null)
+                {
+                    return "CuotaResponse";
+                }
                 var httpResponse = new StreamReader(ex.Response.GetResponseStream());
                 string str = httpResponse.ReadToEnd();
                 try

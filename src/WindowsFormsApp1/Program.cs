@@ -37,7 +37,16 @@ namespace WindowsFormsApp1
             var url = Url.UrlInfo;
             using (var client = new System.Net.WebClient())
             {
-                var result = client.DownloadString(url);
+                string result;
+                try
+                {
+                    result = client.DownloadString(url);
+                }
+                catch (System.Net.WebException ex)
+                {
+                    MessageBox.Show("No se pudo conectar con el servidor: " + ex.Message, "Source 2 Actualizador", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
 
                 string laSigueVersion = string.Empty;
 
@@ -69,6 +78,7 @@ namespace WindowsFormsApp1
                     else if (compareResult > 0)
                     {
                         Console.WriteLine("Version 1 is newer than Version 2.");
+                        Application.Run(new LoginForm(position,laSigueVersion));
                     }
                     else
                     {
@@ -112,8 +122,9 @@ namespace WindowsFormsApp1
                     p.Start();
                     
                 }
-                catch 
+                catch (Exception ex)
                 {
+                    MessageBox.Show("No se pudo descargar o iniciar el instalador: " + ex.Message, "Source 2 Actualizador", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             else

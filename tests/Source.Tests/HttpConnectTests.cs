@@ -1,7 +1,11 @@
 using System;
-using System.Diagnostics;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 using Source;
+using WindowsFormsApp1;
 using Xunit;
 
 namespace Source.Tests
@@ -12,23 +16,33 @@ namespace Source.Tests
     /// </summary>
     public class TicketServerFixture : IDisposable
     {
-        private readonly TicketServer.Server server;
-        private readonly string folder;
+        private TicketServer.Server server;
+        public readonly string Folder;
 
         public TicketServerFixture()
         {
-            folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(Path.Combine(folder, "site"));
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"), Path.Combine(folder, "data.json"));
-            File.WriteAllText(Path.Combine(folder, "site", "version.txt"), "0.9.0\n1.0.0\n");
-            server = new TicketServer.Server(new Uri(Url.UrlApi).Port, folder);
+            Folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(Path.Combine(Folder, "site"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"), Path.Combine(Folder, "data.json"));
+            File.WriteAllText(Path.Combine(Folder, "site", "version.txt"), "0.9.0\n1.0.0\n");
+            Start();
+        }
+
+        public void Start()
+        {
+            server = new TicketServer.Server(new Uri(Url.UrlApi).Port, Folder);
             server.Start();
+        }
+
+        public void Stop()
+        {
+            server.Stop();
         }
 
         public void Dispose()
         {
             server.Stop();
-            Directory.Delete(folder, true);
+            Directory.Delete(Folder, true);
         }
     }
 
@@ -36,6 +50,47 @@ namespace Source.Tests
     {
         private const string Login = "{\"username\":\"centro\",\"password\":\"clave123\",\"grupo_id\":\"32\"}";
         private readonly HttpConnect http = new HttpConnect();
+        private readonly TicketServerFixture fixture;
+
+        public HttpConnectTests(TicketServerFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        /// <summary>
+        /// Runs the program's Main on a thread of its own and gives the caption of each window
+        /// that it opens, in order. Each window is closed at once; the update offer is answered Si.
+        /// </summary>
+        private static List<string> Start()
+        {
+            var captions = new List<string>();
+            Exception error = null;
+            EventHandler answer = (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!captions.Contains(form.Text))
+                        captions.Add(form.Text);
+                    Button yes = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Yes" || b.Text == "Si");
+                    if (yes != null)
+                        yes.PerformClick();
+                    else
+                        form.Close();
+                }
+            };
+            var thread = new Thread(() =>
+            {
+                Application.Idle += answer;
+                try { typeof(LoginForm).Assembly.EntryPoint.Invoke(null, null); }
+                catch (Exception ex) { error = ex.InnerException; }
+                Application.Idle -= answer;
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000));
+            Assert.Null(error);
+            return captions;
+        }
 
         [Fact]
         public void LoginGivesTheTaquillaOrTheServersCode()
@@ -48,6 +103,7 @@ namespace Source.Tests
             DataTokenUser refused = http.GetToken("centro", "otra", 32, http.GetMacAddress(), "1.0.0");
             Assert.False(refused.success);
             Assert.Equal("CredencialesInvalidas", refused.code);
+            Assert.Equal("CredencialesInvalidas", http.GetToken("centro", "cla\"ve\\", 32, http.GetMacAddress(), "1.0.0").code);
         }
 
         [Fact]
@@ -73,25 +129,48 @@ namespace Source.Tests
         }
 
         [Fact]
-        public void StartAgainstAnOlderServerVersionSaysSoAndExits()
+        public void WithoutTheServerEachCallReportsAFailure()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            foreach (string file in new[] { "Source.exe", "Newtonsoft.Json.dll" })
+            fixture.Stop();
+            try
             {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), Path.Combine(folder, file));
+                Assert.False(http.GetAuthData("otro").success);
+                Assert.Equal("CuotaResponse", http.GetData(Url.UrlInfo, ""));
+                Assert.Equal("CuotaResponse", http.EnviarDatosJson("", "", false, Url.UrlLogin));
             }
-            File.Copy(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile, Path.Combine(folder, "Source.exe.config"));
-            string exe = Path.Combine(folder, "Source.exe");
-            bool mono = Type.GetType("Mono.Runtime") != null;
-            var start = new ProcessStartInfo(mono ? "mono" : exe, mono ? exe : "") { UseShellExecute = false, RedirectStandardOutput = true };
-            using (Process process = Process.Start(start))
+            finally
             {
-                string output = process.StandardOutput.ReadToEnd();
-                Assert.True(process.WaitForExit(30000));
-                Assert.Contains("Version 1 is newer than Version 2.", output);
+                fixture.Start();
             }
-            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void StartOpensTheLoginOrSaysWhyNot()
+        {
+            // The server's version is older than the app's.
+            Assert.Equal(new[] { "Taquilla - Ingresar" }, Start());
+
+            // A newer version whose installer the server does not have.
+            string versionFile = Path.Combine(fixture.Folder, "site", "version.txt");
+            File.WriteAllText(versionFile, "9.0.0\n");
+            try
+            {
+                Assert.Equal(new[] { "Source 2 Actualizador - Acepte", "Source 2 Actualizador" }, Start());
+            }
+            finally
+            {
+                File.WriteAllText(versionFile, "0.9.0\n1.0.0\n");
+            }
+
+            fixture.Stop();
+            try
+            {
+                Assert.Equal(new[] { "Source 2 Actualizador" }, Start());
+            }
+            finally
+            {
+                fixture.Start();
+            }
         }
     }
 }
