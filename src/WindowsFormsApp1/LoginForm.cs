@@ -6,20 +6,20 @@ namespace WindowsFormsApp1
 {
     public partial class LoginForm : Form
     {
-        private readonly int position;
+        private readonly int groupId;
 
         /// <summary>
-        /// position is the number that Program hands on; it is sent to the server as grupo_id.
-        /// laSigueVersion is the next version that the server's version file announces.
+        /// groupId is the number that Program hands on; it is sent to the server as grupo_id.
+        /// siguienteVersion is the next version that the server's version file announces.
         /// </summary>
-        public LoginForm(int position, string laSigueVersion)
+        public LoginForm(int groupId, string siguienteVersion)
         {
             InitializeComponent();
-            this.position = position;
+            this.groupId = groupId;
             lblVersion.Text = "Versión " + Application.ProductVersion;
-            if (!string.IsNullOrEmpty(laSigueVersion))
+            if (!string.IsNullOrEmpty(siguienteVersion))
             {
-                lblVersion.Text += " - próxima versión " + laSigueVersion;
+                lblVersion.Text += " - próxima versión " + siguienteVersion;
             }
             txtUsuario.AddToolTip("Usuario", "Usuario de la taquilla");
             txtClave.AddToolTip("Clave", "Clave de la taquilla");
@@ -34,7 +34,7 @@ namespace WindowsFormsApp1
             }
 
             HttpConnect http = new HttpConnect();
-            DataTokenUser result = http.GetToken(txtUsuario.Text, txtClave.Text, position, http.GetMacAddress(), Application.ProductVersion);
+            DataTokenUser result = http.GetToken(txtUsuario.Text, txtClave.Text, groupId, http.GetMacAddress(), Application.ProductVersion);
             if (result == null)
             {
                 MessageBox.Show("No se pudo conectar con el servidor", "Ingresar", MessageBoxButtons.OK, MessageBoxIcon.Error);

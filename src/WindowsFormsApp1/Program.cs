@@ -1,9 +1,6 @@
-using Newtonsoft.Json;
 using Source;
 using System;
 using System.IO;
-using System.Management;
-using System.Net.NetworkInformation;
 using System.Windows.Forms;
 
 namespace WindowsFormsApp1
@@ -16,7 +13,7 @@ namespace WindowsFormsApp1
         [STAThread]
         static void Main()
         {
-            int position = 32;
+            int groupId = 32;
 
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
@@ -33,7 +30,6 @@ namespace WindowsFormsApp1
 
 
 
-            var webClient = new System.Net.WebClient();
             var url = Url.UrlInfo;
             using (var client = new System.Net.WebClient())
             {
@@ -48,24 +44,24 @@ namespace WindowsFormsApp1
                     return;
                 }
 
-                string laSigueVersion = string.Empty;
+                string siguienteVersion = string.Empty;
 
-                string[] sourcev = result.Split('\n');
+                string[] versiones = result.Split('\n');
 
-                if (sourcev.Length >= 1)
+                if (versiones.Length >= 1)
                 {
                     //Quitar espacios en blanco adelante y/o atras
-                    for (int i = 0; i < sourcev.Length; i++)
+                    for (int i = 0; i < versiones.Length; i++)
                     {
-                        sourcev[i] = sourcev[i].Trim();
+                        versiones[i] = versiones[i].Trim();
                     }
 
                     Version appVersion = new Version(version);
-                    Version webVersion = new Version(sourcev[0]);
+                    Version webVersion = new Version(versiones[0]);
 
-                    if (sourcev.Length > 1)
+                    if (versiones.Length > 1)
                     {
-                        laSigueVersion = sourcev[1];
+                        siguienteVersion = versiones[1];
                     }
 
 
@@ -78,11 +74,11 @@ namespace WindowsFormsApp1
                     else if (compareResult > 0)
                     {
                         Console.WriteLine("Version 1 is newer than Version 2.");
-                        Application.Run(new LoginForm(position,laSigueVersion));
+                        Application.Run(new LoginForm(groupId,siguienteVersion));
                     }
                     else
                     {
-                        Application.Run(new LoginForm(position,laSigueVersion));
+                        Application.Run(new LoginForm(groupId,siguienteVersion));
                     }
                 }
             }
@@ -118,7 +114,7 @@ namespace WindowsFormsApp1
                     webClient.DownloadFile(Url.UrlInstalador, "Source2Instalador.msi");
                     System.Diagnostics.Process p = new System.Diagnostics.Process();
                     p.StartInfo.FileName = "msiexec";
-                    p.StartInfo.Arguments = string.Format("/i Source2Instalador.msi");
+                    p.StartInfo.Arguments = "/i Source2Instalador.msi";
                     p.Start();
                     
                 }
