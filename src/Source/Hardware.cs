@@ -14,16 +14,16 @@ namespace Source
         /// "...|\Device\Harddisk0\Partition2" gives 0, so Win32_DiskDrive Index=0 is queried. Only
         /// one digit is read, so Harddisk12 would query index 1.
         /// </summary>
-        public object getHardDiskInfo()
+        public Hardware getHardDiskInfo()
         {
             ManagementObjectSearcher MOS = new ManagementObjectSearcher("Select * from Win32_OperatingSystem");
             var caption = string.Empty;
-            foreach (ManagementObject getOS in MOS.Get())
+            foreach (ManagementObject os in MOS.Get())
             {
-                caption = getOS["Name"].ToString();
+                caption = os["Name"].ToString();
             }
-            int a = caption.IndexOf("Harddisk") + 8;
-            int indice = Convert.ToInt16(caption.Substring(a, 1));
+            int digitIndex = caption.IndexOf("Harddisk") + 8;
+            int indice = Convert.ToInt16(caption.Substring(digitIndex, 1));
             ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive WHERE Index=" + indice + "");
             Hardware HardDrive = new Hardware();
             // If several drives match, the last one's values win. If none match, the properties

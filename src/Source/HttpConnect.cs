@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using System;
 using System.IO;
 using System.Linq;
@@ -17,7 +16,7 @@ namespace Source
         private string Token { get; set; }
         private string User { get; set; }
         private string Pwd { get; set; }
-        private object hdInfo { get; set; }
+        private Hardware hdInfo { get; set; }
 
         // web api host /auth/login
         private const string host = "https://api.ticket-service.example/";
@@ -44,9 +43,9 @@ namespace Source
             request.ContentType = "application/json";
             request.Method = "POST";
             request.Headers.Add("Authorization", "Bearer " + this.Token);
-            request.Headers.Add("X-SOURCE-DEVICE-TOKEN", ((Hardware)this.hdInfo).HardDiskSerialNo);
+            request.Headers.Add("X-SOURCE-DEVICE-TOKEN", this.hdInfo.HardDiskSerialNo);
             request.Headers.Add("X-SOURCE-BUILD", appVersion);
-            DataTokenUser jObject = new DataTokenUser();
+            DataTokenUser tokenUser = new DataTokenUser();
 
             try
             {
@@ -79,8 +78,8 @@ namespace Source
                 string dateString = httpResponse.Headers.GetValues("X-SOURCE-DATETIME").First();
                 using (StreamReader sr = new StreamReader(httpResponse.GetResponseStream()))
                 {
-                    jObject = JsonConvert.DeserializeObject<DataTokenUser>(sr.ReadToEnd());
-                    jObject.ServerTime = DateTime.Parse(dateString);
+                    tokenUser = JsonConvert.DeserializeObject<DataTokenUser>(sr.ReadToEnd());
+                    tokenUser.ServerTime = DateTime.Parse(dateString);
                 }
 
             }
@@ -88,13 +87,13 @@ namespace Source
             {
                 // Non-2xx statuses arrive as WebException; their JSON body still carries success
                 // and code.
-                jObject = JsonConvert.DeserializeObject<DataTokenUser>(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
+                tokenUser = JsonConvert.DeserializeObject<DataTokenUser>(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
             }
             catch (Exception)
             {
 
             }
-            return jObject;
+            return tokenUser;
         }
 
         public DataTokenUser GetAuthData(string Token, string appVersion = "")
@@ -103,9 +102,9 @@ namespace Source
             request.ContentType = "application/json";
             request.Method = "GET";
             request.Headers.Add("Authorization", "Bearer " + Token);
-            request.Headers.Add("X-SOURCE-DEVICE-TOKEN", ((Hardware)this.hdInfo).HardDiskSerialNo);
+            request.Headers.Add("X-SOURCE-DEVICE-TOKEN", this.hdInfo.HardDiskSerialNo);
             request.Headers.Add("X-SOURCE-BUILD", appVersion);
-            DataTokenUser jObject = new DataTokenUser();
+            DataTokenUser tokenUser = new DataTokenUser();
 
             try
             {
@@ -113,18 +112,18 @@ namespace Source
                 string dateString = httpResponse.Headers.GetValues("X-SOURCE-DATETIME").First();
                 using (StreamReader sr = new StreamReader(httpResponse.GetResponseStream()))
                 {
-                    jObject = JsonConvert.DeserializeObject<DataTokenUser>(sr.ReadToEnd());
-                    jObject.ServerTime = DateTime.Parse(dateString);
+                    tokenUser = JsonConvert.DeserializeObject<DataTokenUser>(sr.ReadToEnd());
+                    tokenUser.ServerTime = DateTime.Parse(dateString);
                 }
 
             }
             catch (WebException ex) when (ex.Response != null)
             {
-                jObject = JsonConvert.DeserializeObject<DataTokenUser>(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
+                tokenUser = JsonConvert.DeserializeObject<DataTokenUser>(new StreamReader(ex.Response.GetResponseStream()).ReadToEnd());
             }
             catch (Exception) { }
 
-            return jObject;
+            return tokenUser;
         }
 
         /// <summary>
@@ -138,7 +137,7 @@ namespace Source
             request.ContentType = "application/json";
             request.Method = "POST";
             request.Headers.Add("Authorization", "Bearer " + Token);
-            request.Headers.Add("X-SOURCE-DEVICE-TOKEN", ((Hardware)this.hdInfo).HardDiskSerialNo);
+            request.Headers.Add("X-SOURCE-DEVICE-TOKEN", this.hdInfo.HardDiskSerialNo);
             request.Headers.Add("X-SOURCE-BUILD", appVersion);
 
             if (force)
@@ -170,16 +169,15 @@ namespace Source
                 {
                     return "CuotaResponse";
                 }
-                var httpResponse = new StreamReader(ex.Response.GetResponseStream());
-                string str = httpResponse.ReadToEnd();
+                var errorReader = new StreamReader(ex.Response.GetResponseStream());
+                string str = errorReader.ReadToEnd();
                 try
                 {
 
                     // The error body is returned only if it is a JSON string literal, for example
                     // "\"abc\"" gives abc. Any other body, or none, returns the "CuotaResponse"
                     // marker, which callers must compare against.
-                    String obj = JsonConvert.DeserializeObject<String>(str);
-                    return obj;
+                    return JsonConvert.DeserializeObject<String>(str);
 
                 }
                 catch
@@ -202,7 +200,7 @@ namespace Source
             request.ContentType = "application/json";
             request.Method = "GET";
             request.Headers.Add("Authorization", "Bearer " + Token);
-            request.Headers.Add("X-SOURCE-DEVICE-TOKEN", ((Hardware)this.hdInfo).HardDiskSerialNo);
+            request.Headers.Add("X-SOURCE-DEVICE-TOKEN", this.hdInfo.HardDiskSerialNo);
             request.Headers.Add("X-SOURCE-BUILD", appVersion);
 
             try
@@ -220,13 +218,12 @@ namespace Source
                 {
                     return "CuotaResponse";
                 }
-                var httpResponse = new StreamReader(ex.Response.GetResponseStream());
-                string str = httpResponse.ReadToEnd();
+                var errorReader = new StreamReader(ex.Response.GetResponseStream());
+                string str = errorReader.ReadToEnd();
                 try
                 {
 
-                    String obj = JsonConvert.DeserializeObject<String>(str);
-                    return obj;
+                    return JsonConvert.DeserializeObject<String>(str);
 
                 }
                 catch

@@ -10,7 +10,7 @@ namespace Source.Tests
         [Fact]
         public void DiskInfoIsTheDiskThatTheOsNameNames()
         {
-            var info = (Hardware)new Hardware().getHardDiskInfo();
+            var info = new Hardware().getHardDiskInfo();
             Match disk = Regex.Match(info.WindowsName, @"\|\\Device\\Harddisk(\d)\\Partition\d+$");
             Assert.True(disk.Success, info.WindowsName);
             object serial = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive WHERE Index=" + disk.Groups[1].Value)
