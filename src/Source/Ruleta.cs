@@ -105,16 +105,14 @@ namespace Source
          System.Resources.ResourceManager rm = new System.Resources.ResourceManager(assembly.GetName().Name + ".Properties.Resources", assembly);
 
          // Verificar si `imageName` es null
-         if (imageName == null || (System.Drawing.Bitmap)rm.GetObject(imageName) == null)
+         if (imageName == null || rm.GetObject(imageName) == null)
          {
             // Si no se encuentra el recurso o `imageName` es null, devolver un recurso predeterminado
-            System.Drawing.Bitmap bitmap = (System.Drawing.Bitmap)rm.GetObject("Source_Moneda_Color");
-            return bitmap;
+            return (System.Drawing.Bitmap)rm.GetObject("Source_Moneda_Color");
          }
 
          // Si se encuentra el recurso solicitado, devolverlo
-         System.Drawing.Bitmap bitmap2 = (System.Drawing.Bitmap)rm.GetObject(imageName);
-         return bitmap2;
+         return (System.Drawing.Bitmap)rm.GetObject(imageName);
       }
 
       public static System.Drawing.Bitmap GetGuacharoImageByName(string imageName)
@@ -123,16 +121,14 @@ namespace Source
          System.Resources.ResourceManager rm = new System.Resources.ResourceManager(assembly.GetName().Name + ".Properties.Resources", assembly);
 
          // Verificar si `imageName` es null
-         if (imageName == null || (System.Drawing.Bitmap)rm.GetObject("_" + imageName) == null)
+         if (imageName == null || rm.GetObject("_" + imageName) == null)
          {
             // Si no se encuentra el recurso o `imageName` es null, devolver un recurso predeterminado
-            System.Drawing.Bitmap bitmap = (System.Drawing.Bitmap)rm.GetObject("Source_Moneda_Color");
-            return bitmap;
+            return (System.Drawing.Bitmap)rm.GetObject("Source_Moneda_Color");
          }
 
          // Si se encuentra el recurso solicitado, devolverlo
-         System.Drawing.Bitmap bitmap2 = (System.Drawing.Bitmap)rm.GetObject("_" + imageName);
-         return bitmap2;
+         return (System.Drawing.Bitmap)rm.GetObject("_" + imageName);
       }
 
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 
 namespace Source
 {
@@ -261,7 +259,7 @@ namespace Source
         /// on "12" gives [2, [[JuegoId, JuegoSorteoId, "12", 5]]]. An empty list gives [divisaId,
         /// []].
         /// </summary>
-        public object MyConvert(List<TicketJugada> objlist, int divisaId, bool sorteoId = true)
+        public object BuildTicketPayload(List<TicketJugada> objlist, int divisaId, bool sorteoId = true)
         {
             List<object[]> _data = new List<object[]>();
             if (sorteoId)

@@ -72,12 +72,12 @@ namespace Source.Tests
         }
 
         [Fact]
-        public void MyConvertBuildsTheBetPayload()
+        public void BuildTicketPayloadListsEachBet()
         {
             var jugadas = new List<TicketJugada> { new TicketJugada { JuegoId = 3, JuegoSorteoId = 9, Numero = "12", Monto = 5.5m } };
-            Assert.Equal("[2,[[3,9,\"12\",5.5]]]", JsonConvert.SerializeObject(validation.MyConvert(jugadas, 2)));
-            Assert.Equal("[2,[[3,\"12\",5.5]]]", JsonConvert.SerializeObject(validation.MyConvert(jugadas, 2, false)));
-            Assert.Equal("[2,[]]", JsonConvert.SerializeObject(validation.MyConvert(new List<TicketJugada>(), 2)));
+            Assert.Equal("[2,[[3,9,\"12\",5.5]]]", JsonConvert.SerializeObject(validation.BuildTicketPayload(jugadas, 2)));
+            Assert.Equal("[2,[[3,\"12\",5.5]]]", JsonConvert.SerializeObject(validation.BuildTicketPayload(jugadas, 2, false)));
+            Assert.Equal("[2,[]]", JsonConvert.SerializeObject(validation.BuildTicketPayload(new List<TicketJugada>(), 2)));
         }
     }
 }
