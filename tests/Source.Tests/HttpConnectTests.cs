@@ -41,7 +41,7 @@ namespace Source.Tests
 
         public void Dispose()
         {
-            server.Stop();
+            Stop();
             Directory.Delete(Folder, true);
         }
     }
@@ -152,6 +152,7 @@ namespace Source.Tests
 
             // A newer version whose installer the server does not have.
             string versionFile = Path.Combine(fixture.Folder, "site", "version.txt");
+            string served = File.ReadAllText(versionFile);
             File.WriteAllText(versionFile, "9.0.0\n");
             try
             {
@@ -159,7 +160,7 @@ namespace Source.Tests
             }
             finally
             {
-                File.WriteAllText(versionFile, "0.9.0\n1.0.0\n");
+                File.WriteAllText(versionFile, served);
             }
 
             fixture.Stop();
